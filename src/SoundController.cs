@@ -114,7 +114,10 @@ public class SoundController : MonoBehaviour
 
     public void PlayGameOverSound()
     {
-        AudioSource.PlayClipAtPoint(gameoverSound, MainCamera.transform.position);
+        if (sound == 0)
+        {
+            AudioSource.PlayClipAtPoint(gameoverSound, MainCamera.transform.position);
+        }
     }
 
     public void PlayBGSound()

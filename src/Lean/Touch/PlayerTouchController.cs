@@ -18,6 +18,7 @@ namespace Lean.Touch
             LeanTouch.OnFingerDown += OnFingerDown;
             LeanTouch.OnFingerUp += OnFingerUp;
             LeanTouch.OnGesture += OnGesture;
+            LeanTouch.OnFingerSwipe += OnFingerSwipe;
 
         }
 
@@ -26,6 +27,7 @@ namespace Lean.Touch
             LeanTouch.OnFingerDown -= OnFingerDown;
             LeanTouch.OnFingerUp -= OnFingerUp;
             LeanTouch.OnGesture -= OnGesture;
+            LeanTouch.OnFingerSwipe -= OnFingerSwipe;
         }
 
         public void OnFingerSwipe(LeanFinger finger)
