@@ -93,6 +93,14 @@ public static class Scene
         }
     }
 
+    /// <summary>
+    /// The player's z angle to a tenth of a degree, so that 359.96 reads as 0.
+    /// </summary>
+    public static float Angle(MonoBehaviour player)
+    {
+        return MathF.Round(player.transform.eulerAngles.z, 1) % 360;
+    }
+
     static void Run(string[] words)
     {
         switch (words[0])
@@ -111,7 +119,7 @@ public static class Scene
                 break;
             case "frames":
                 Frames(int.Parse(words[1]));
-                Console.WriteLine("player one z " + PlayerOneController.instance.transform.eulerAngles.z.ToString("0.#") + ", player two z " + PlayerTwoController.instance.transform.eulerAngles.z.ToString("0.#"));
+                Console.WriteLine("player one z " + Angle(PlayerOneController.instance) + ", player two z " + Angle(PlayerTwoController.instance));
                 break;
             case "set":
                 Type type = Find(words[1], out object target);

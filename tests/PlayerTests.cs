@@ -11,20 +11,20 @@ public class PlayerTests : SceneTest
         GameController.instance.gameStart = true;
         LeanTouch.Down(new Vector2(200, 500));
         Scene.Frames(30);
-        Assert.Equal(150, ZOf(PlayerOneController.instance));
+        Assert.Equal(150, Scene.Angle(PlayerOneController.instance));
         LeanTouch.Move(new Vector2(400, 500));
         Scene.Frames(30);
-        Assert.Equal(0, ZOf(PlayerOneController.instance));
+        Assert.Equal(0, Scene.Angle(PlayerOneController.instance));
         LeanTouch.Up();
         Scene.Frames(30);
-        Assert.Equal(0, ZOf(PlayerOneController.instance));
-        Assert.Equal(0, ZOf(PlayerTwoController.instance));
+        Assert.Equal(0, Scene.Angle(PlayerOneController.instance));
+        Assert.Equal(0, Scene.Angle(PlayerTwoController.instance));
 
         LeanTouch.Down(new Vector2(900, 500));
         LeanTouch.Move(new Vector2(1000, 500));
         Scene.Frames(30);
         LeanTouch.Up();
-        Assert.Equal(210, ZOf(PlayerTwoController.instance));
+        Assert.Equal(210, Scene.Angle(PlayerTwoController.instance));
         Assert.False(PlayerTwoController.instance.rotate);
     }
 
@@ -65,12 +65,12 @@ public class PlayerTests : SceneTest
         PlayerOneController.instance.rotateLeft = false;
         PlayerTwoController.instance.rotate = true;
         Scene.Frames(30);
-        Assert.Equal(0, ZOf(PlayerOneController.instance));
+        Assert.Equal(0, Scene.Angle(PlayerOneController.instance));
 
         GameController.instance.practic = true;
         Scene.Frames(30);
-        Assert.Equal(210, ZOf(PlayerOneController.instance));
-        Assert.Equal(150, ZOf(PlayerTwoController.instance));
+        Assert.Equal(210, Scene.Angle(PlayerOneController.instance));
+        Assert.Equal(150, Scene.Angle(PlayerTwoController.instance));
     }
 
     [Fact]
@@ -81,14 +81,14 @@ public class PlayerTests : SceneTest
         GameController.instance.gameStart = true;
         player.P2Joystick.OnDrag(new PointerEventData { delta = new Vector2(0, 40) });
         Scene.Frames(120);
-        Assert.Equal(180, ZOf(player));
+        Assert.Equal(180, Scene.Angle(player));
 
         GameController.instance.goal = true;
         Scene.Frames(1);
         Assert.Equal(new Vector2(0, -50), player.P2Joystick.stick.anchoredPosition);
         GameController.instance.goal = false;
         Scene.Frames(60);
-        Assert.Equal(180, ZOf(player));
+        Assert.Equal(180, Scene.Angle(player));
 
         GameController.instance.gameStart = false;
         GameController.instance.practic = true;

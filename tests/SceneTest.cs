@@ -22,9 +22,4 @@ public abstract class SceneTest
         Console.SetOut(log);
         Scene.Build();
     }
-
-    protected static float ZOf(MonoBehaviour player)
-    {
-        return MathF.Round(player.transform.eulerAngles.z) % 360;
-    }
 }
