@@ -81,9 +81,8 @@ public class PlayerTwoController : MonoBehaviour
         float angle_in_deg = -angle * 180 / Mathf.PI;
         angle_in_deg -= 90;
         
-        // Atan2(0, 0) is 0, so an idle stick lands here and keeps the current angle; upward input
-        // gives -180.
-        if(angle_in_deg == -90)
+        // An idle stick keeps the current angle; upward input gives -180.
+        if(tx == 0 && ty == 0)
         {
             return transform.eulerAngles.z;
         }
