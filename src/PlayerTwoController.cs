@@ -47,7 +47,6 @@ public class PlayerTwoController : MonoBehaviour
             if (GameController.instance.gameStart || GameController.instance.practic)
             {
                 retDeg = JoystickController();
-                float zAngle = transform.eulerAngles.z;
 
                 if (rotate)
                     transform.rotation = Quaternion.Lerp(transform.rotation, Quaternion.Euler(0, 180f, retDeg), (rotateSpeed / 50) * Time.deltaTime);
