@@ -67,7 +67,7 @@ public class PlayerTwoController : MonoBehaviour
             tx = P2Joystick.MoveInput().x;
             ty = P2Joystick.MoveInput().y;
 
-        if (P2Joystick.MoveInput().x != 0 || P2Joystick.MoveInput().y != 0)
+        if (tx != 0 || ty != 0)
         {
             rotate = true;
         }
